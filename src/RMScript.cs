@@ -187,38 +187,34 @@ public partial class RMScript : RandomMap
 		//-------------------------------------------------------------------------
 		//--- start making islands now, which will also make a start at forming the rivers
 
-		//--- Rivers 2 Class
+		//--- Rivers class
 		Class rivers = new Class("rivers class");
 
-		int treams1 = GetNumberPlayersOnTeam(0);
-		int treams2 = GetNumberPlayersOnTeam(1);
 		int i;
-		float ptTeams1Deg=0;
-		float ptTeams2Deg=0;
+		float team1AngleSum=0;
+		float team2AngleSum=0;
 
 		for(i=1; i <= cNumberNonSpectatorPlayers; i++)
 		{
 
 		// Offsets from the map centre, so the angle below is the player's direction from the
 		// centre in radians.
-		float ff=PlayerLocXFraction(i)-.5f;
-		float LocX2 = ff;
-		float ff2=PlayerLocZFraction(i)-.5f;
-		float LocY2 = ff2;
-		float Aff = (float) Math.Atan2(ff2,ff);
+		float offsetX=PlayerLocXFraction(i)-.5f;
+		float offsetZ=PlayerLocZFraction(i)-.5f;
+		float playerAngle = (float) Math.Atan2(offsetZ,offsetX);
 
 		
 		if (GetPlayerTeam(i) == 0)
 		{
 			// The per-team angle sums are only logged here; nothing later in this method reads
 			// them.
-			ptTeams1Deg = ptTeams1Deg+(Aff);
-			Info("team 1 arctan radians equals " + ptTeams1Deg);
+			team1AngleSum = team1AngleSum+playerAngle;
+			Info("team 1 arctan radians equals " + team1AngleSum);
 		}
 		if (GetPlayerTeam(i) == 1)
 		{
-			ptTeams2Deg = ptTeams2Deg+(Aff);
-			Info("team 2 arctan radians equals " + ptTeams2Deg);
+			team2AngleSum = team2AngleSum+playerAngle;
+			Info("team 2 arctan radians equals " + team2AngleSum);
 		}
 		
 			// Eleven small pond blobs per end trace a spiral: each step turns a further 9 degrees
@@ -228,28 +224,25 @@ public partial class RMScript : RandomMap
 			{
 				// The extra 90 degrees starts the curve sideways to the player's direction rather
 				// than pointing straight at it.
-				float cX1= (float)Math.Cos(Aff+DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
-				float cY1= (float)Math.Sin(Aff+DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
-				Area Pond_Z1I5 = new Area("test area 3 "+i+t);
-				Pond_Z1I5.SetSize(0.0075f, 0.0075f);
+				float spiralX= (float)Math.Cos(playerAngle+DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
+				float spiralZ= (float)Math.Sin(playerAngle+DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
+				Area centreSpiralPond = new Area("test area 3 "+i+t);
+				centreSpiralPond.SetSize(0.0075f, 0.0075f);
 				// This spiral starts at the map centre; subtracting the offset mirrors it through
 				// the centre.
-				Pond_Z1I5.SetLocation(0.5f - cX1, 0.5f - cY1);
-				Pond_Z1I5.SetCoherence(1.0f);
-				Pond_Z1I5.AddToClass(rivers);
-				Pond_Z1I5.Build();
+				centreSpiralPond.SetLocation(0.5f - spiralX, 0.5f - spiralZ);
+				centreSpiralPond.SetCoherence(1.0f);
+				centreSpiralPond.AddToClass(rivers);
+				centreSpiralPond.Build();
 			
-				float cX2 = (float)Math.Cos(Aff+ DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
-				float cY2 = (float)Math.Sin(Aff+ DegreesToRadians(9.0f)*t+DegreesToRadians(90)) * (t * 0.019f);
-				
-				Area Pond_Z2I5 = new Area("test area 4 "+i+t);
-				Pond_Z2I5.SetSize(0.0075f, 0.0075f);
+				Area playerSpiralPond = new Area("test area 4 "+i+t);
+				playerSpiralPond.SetSize(0.0075f, 0.0075f);
 				// The matching spiral starts at the player and adds the same offset, so the two
 				// curves together make a river channel between the centre and the player's pond.
-				Pond_Z2I5.SetLocation(PlayerLocXFraction(i) + cX2, PlayerLocZFraction(i) + cY2);
-				Pond_Z2I5.SetCoherence(1.0f);
-				Pond_Z2I5.AddToClass(rivers);
-				Pond_Z2I5.Build();
+				playerSpiralPond.SetLocation(PlayerLocXFraction(i) + spiralX, PlayerLocZFraction(i) + spiralZ);
+				playerSpiralPond.SetCoherence(1.0f);
+				playerSpiralPond.AddToClass(rivers);
+				playerSpiralPond.Build();
 			}
 		}
 
@@ -261,13 +254,13 @@ public partial class RMScript : RandomMap
 		{
 			// Each pond is built at its player's start and joins the rivers class, which the water
 			// split areas below must avoid.
-			Area playerPondly = new Area("player ponds "+i);
-			playerPondly.SetSize(0.045f, 0.045f);
-			playerPondly.SetLocation(PlayerLocXFraction(i), PlayerLocZFraction(i));
-			playerPondly.SetBaseHeight(4.0f);
-			playerPondly.SetCoherence(1.0f);
-			playerPondly.AddToClass(rivers);
-			playerPondly.Build();
+			Area playerPond = new Area("player ponds "+i);
+			playerPond.SetSize(0.045f, 0.045f);
+			playerPond.SetLocation(PlayerLocXFraction(i), PlayerLocZFraction(i));
+			playerPond.SetBaseHeight(4.0f);
+			playerPond.SetCoherence(1.0f);
+			playerPond.AddToClass(rivers);
+			playerPond.Build();
 		}
 
 
@@ -282,27 +275,25 @@ public partial class RMScript : RandomMap
 
 		for(i=1; i <= cNumberNonSpectatorPlayers; i++)
 		{
-		float Aff = PlayerLocXFraction(i)-.5f;
-		float LocX2 = Aff;
-		float Aff2 = PlayerLocZFraction(i)-.5f;
-		float LocY2 = Aff2;
-		float Aff3 = (float) Math.Atan2(Aff2,Aff);
-		Info("player arctan radians equals " + Aff3);
+		float offsetX = PlayerLocXFraction(i)-.5f;
+		float offsetZ = PlayerLocZFraction(i)-.5f;
+		float splitAngle = (float) Math.Atan2(offsetZ,offsetX);
+		Info("player arctan radians equals " + splitAngle);
 		// Turning the player's direction by 30 degrees and going 0.38 out from the centre puts
 		// each split seed off to one side of its player's river; a 0 radian player at 0.5, 0.5
 		// plus (cos 30, sin 30) x 0.38 gets a seed near 0.83, 0.69.
-		Aff3 = Aff3+DegreesToRadians(30);
-		float XC5 = (float)Math.Cos(Aff3)*(0.38f);
-		float YC5= (float)Math.Sin(Aff3)*(0.38f);
+		splitAngle = splitAngle+DegreesToRadians(30);
+		float splitOffsetX = (float)Math.Cos(splitAngle)*0.38f;
+		float splitOffsetZ= (float)Math.Sin(splitAngle)*0.38f;
 		
-		Info("XCircle5 equals "+XC5);
-		Info("YCircle5 equals "+YC5);
+		Info("XCircle5 equals "+splitOffsetX);
+		Info("YCircle5 equals "+splitOffsetZ);
 		
 		Area areaPlayerWaterSplit = new Area("water split "+i);
 		// Full map size with coherence 1 lets each seed grow until it meets another split area or
 		// comes within a meter of a river; BuildAllAreas afterwards grows all seeds together.
 		areaPlayerWaterSplit.SetSize(1.0f, 1.0f);
-		areaPlayerWaterSplit.SetLocation(0.50f+XC5, 0.50f+YC5);
+		areaPlayerWaterSplit.SetLocation(0.50f+splitOffsetX, 0.50f+splitOffsetZ);
 		areaPlayerWaterSplit.SetCoherence(1.0f);
 		areaPlayerWaterSplit.AddConstraint(waterSplitAvoid);
 		areaPlayerWaterSplit.AddConstraint(waterRiverAvoid);
@@ -316,35 +307,35 @@ public partial class RMScript : RandomMap
 
 		SetStatusText("", 0.4f);
 
-		Constraint waterVSsplitandRiver = new ClassDistanceConstraint("water stay in water", waterSplit, 3.0f);
+		Constraint deepWaterVsplit = new ClassDistanceConstraint("water stay in water", waterSplit, 3.0f);
 
 		// Deep water fills every cell at least 3 meters from the split areas, which leaves the
 		// gaps and river channels as water.
-		Area areaWaterSplit = new Area("water global ");
-		areaWaterSplit.SetSize(1.0f, 1.0f);
-		areaWaterSplit.SetLocation(0.50f, 0.50f);
-		areaWaterSplit.SetCoherence(1.0f);
-		areaWaterSplit.SetBaseHeight(3.25f);
-		areaWaterSplit.SetMix(baseMix);
-		areaWaterSplit.SetWaterType(waterType);
-		areaWaterSplit.AddConstraint(waterVSsplitandRiver);
-		areaWaterSplit.Build();
+		Area areaDeepWater = new Area("water global ");
+		areaDeepWater.SetSize(1.0f, 1.0f);
+		areaDeepWater.SetLocation(0.50f, 0.50f);
+		areaDeepWater.SetCoherence(1.0f);
+		areaDeepWater.SetBaseHeight(3.25f);
+		areaDeepWater.SetMix(baseMix);
+		areaDeepWater.SetWaterType(waterType);
+		areaDeepWater.AddConstraint(deepWaterVsplit);
+		areaDeepWater.Build();
 
-		Constraint waterVSsplit = new ClassDistanceConstraint("shallow stay in water", waterSplit, 1.0f);
+		Constraint shallowWaterVsplit = new ClassDistanceConstraint("shallow stay in water", waterSplit, 1.0f);
 
 		// A second, shallower pass comes within 1 meter of the split areas and blends the heights,
 		// giving a shore slope between the deep water and the land.
-		Area areaWaterSplit2 = new Area("shallow global ");
-		areaWaterSplit2.SetSize(1.0f, 1.0f);
-		areaWaterSplit2.SetLocation(0.50f, 0.50f);
-		areaWaterSplit2.SetCoherence(1.0f);
-		areaWaterSplit2.SetBaseHeight(2.45f);
-		areaWaterSplit2.SetElevationType(ElevationType.ELEVATION_TYPE_FLAT);
-		areaWaterSplit2.SetElevationEdgeFalloffDist(10.0f);
-		areaWaterSplit2.SetElevationRelative(true);
-		areaWaterSplit2.SetHeightBlend(2);
-		areaWaterSplit2.AddConstraint(waterVSsplit);
-		areaWaterSplit2.Build();
+		Area areaShallowWater = new Area("shallow global ");
+		areaShallowWater.SetSize(1.0f, 1.0f);
+		areaShallowWater.SetLocation(0.50f, 0.50f);
+		areaShallowWater.SetCoherence(1.0f);
+		areaShallowWater.SetBaseHeight(2.45f);
+		areaShallowWater.SetElevationType(ElevationType.ELEVATION_TYPE_FLAT);
+		areaShallowWater.SetElevationEdgeFalloffDist(10.0f);
+		areaShallowWater.SetElevationRelative(true);
+		areaShallowWater.SetHeightBlend(2);
+		areaShallowWater.AddConstraint(shallowWaterVsplit);
+		areaShallowWater.Build();
 
 		//-------------------------------------------------
 		// Update the map generation progress bar
