@@ -406,42 +406,42 @@ public partial class RMScript : RandomMap
 		//--- Player starting resources
 		string ssGold = "";
 		string ssStone = "";
-		int PpgRes = 0;
-		int PpsRes = 0;
-		int PpfRes = 0;
-		int PpbRes = 0;
-		int PppRes = 0;
+		int startingBerryBushes = 0;
+		int startingGoldNum = 0;
+		int startingStoneNum = 0;
+		int startingBerryNum = 0;
+		int startingFishNum = 0;
 		// Any resource setting other than 0, 1 or 2 leaves every count at zero and both mine names
 		// empty.
 		if (settingMapResources == 0)	//--- default resources
 		{
 			ssGold = "Skirmish_MineGoldSmall_4";
 			ssStone = "Skirmish_MineStoneSmall_2";
-			PpgRes = 4;
-			PpsRes = 1;
-			PpfRes = 1;
-			PpbRes = 1;
-			PppRes = 1;
+			startingBerryBushes = 4;
+			startingGoldNum = 1;
+			startingStoneNum = 1;
+			startingBerryNum = 1;
+			startingFishNum = 1;
 		}
 		if (settingMapResources == 1)	//--- moderate resources
 		{
 			ssGold = "MineGold";
 			ssStone = "MineStone";
-			PpgRes = 8;
-			PpsRes = 1;
-			PpfRes = 1;
-			PpbRes = 1;
-			PppRes = 2;
+			startingBerryBushes = 8;
+			startingGoldNum = 1;
+			startingStoneNum = 1;
+			startingBerryNum = 1;
+			startingFishNum = 2;
 		}
 		if (settingMapResources == 2)	//--- abundant resources
 		{
 			ssGold = "MineGold";
 			ssStone = "MineStone";
-			PpgRes = 6;
-			PpsRes = 2;
-			PpfRes = 2;
-			PpbRes = 2;
-			PppRes = 3;
+			startingBerryBushes = 6;
+			startingGoldNum = 2;
+			startingStoneNum = 2;
+			startingBerryNum = 2;
+			startingFishNum = 3;
 		}
 
 		//--- Starting resources area (to prevent overlapping from other starting resources)
@@ -484,7 +484,7 @@ public partial class RMScript : RandomMap
 			gold.AddConstraint(startingResAvoidStartingGold);
 			gold.AddConstraint(vsEdgeBox);
 			// Placed by player 0 (gaia), so the mine has no owner.
-			gold.PlaceInArea(0, FindArea("player res circle "+i), PpsRes);
+			gold.PlaceInArea(0, FindArea("player res circle "+i), startingGoldNum);
 			
 			ObjectDef stone = new ObjectDef("player stone "+i);
 			stone.AddItem(ssStone, 1, 1.0f);
@@ -496,12 +496,10 @@ public partial class RMScript : RandomMap
 			stone.AddConstraint(startingResAvoidStartingGold);
 			stone.AddConstraint(startingResAvoidStartingStone);
 			stone.AddConstraint(vsEdgeBox);
-			stone.PlaceInArea(0, FindArea("player res circle "+i), PpfRes);
+			stone.PlaceInArea(0, FindArea("player res circle "+i), startingStoneNum);
 
 			ObjectDef berry = new ObjectDef("player berries "+i);
-			// The berry bush count uses the PpgRes value, while the gold and stone below are
-			// placed PpsRes and PpfRes times; these names do not match what they count.
-			berry.AddItem("BerryBush", PpgRes, 3.0f);
+			berry.AddItem("BerryBush", startingBerryBushes, 3.0f);
 			berry.SetMinDistance(0.0f);
 			berry.SetMaxDistance(0.0f);
 			berry.AddConstraint(startingResAvoidCenter);
@@ -510,7 +508,7 @@ public partial class RMScript : RandomMap
 			berry.AddConstraint(startingResAvoidStartingGold);
 			berry.AddConstraint(startingResAvoidStartingStone);
 			berry.AddConstraint(vsEdgeBox);
-			berry.PlaceInArea(0, FindArea("player res circle "+i), PpbRes);
+			berry.PlaceInArea(0, FindArea("player res circle "+i), startingBerryNum);
 		}
 
 		//--- Player forests 2 p1
@@ -956,9 +954,9 @@ public partial class RMScript : RandomMap
 			fish.AddConstraint(fishVfish);
 			fish.AddConstraint(fishNearShore);
 			fish.AddConstraint(fishAvoidShore);
-			// Fish are placed PppRes times in the player's own pond, so the abundant setting gives
-			// three groups of two.
-			fish.PlaceInArea(0, FindArea("player ponds "+i), PppRes);
+			// Fish are placed startingFishNum times in the player's own pond, so the abundant
+			// setting gives three groups of two.
+			fish.PlaceInArea(0, FindArea("player ponds "+i), startingFishNum);
 		}
 		
 		//-------------------------------------------------
