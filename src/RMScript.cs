@@ -341,7 +341,7 @@ public partial class RMScript : RandomMap
 		// Update the map generation progress bar
 		SetStatusText("", 0.45f);
 
-		Class islPla = new Class("player islands class");
+		Class classPlayerIslands = new Class("player islands class");
 
 
 		for(i=1; i<= cNumberNonSpectatorPlayers; i++)
@@ -355,7 +355,7 @@ public partial class RMScript : RandomMap
 			playerIsland.SetBaseHeight(5.0f);
 			playerIsland.SetHeightBlend(3);
 			playerIsland.SetCoherence(1.0f);
-			playerIsland.AddToClass(islPla);
+			playerIsland.AddToClass(classPlayerIslands);
 			playerIsland.Build();
 		}
 
@@ -603,7 +603,7 @@ public partial class RMScript : RandomMap
 
 		// --- Avoid other trees
 		Constraint classTreesToTrees = new ClassDistanceConstraint("trees avoid trees class", classTrees, 38.0f);//avoids other trees
-		Constraint classTreesToPlayers = new ClassDistanceConstraint("tree avoid players", islPla, 34.0f);
+		Constraint classTreesToPlayers = new ClassDistanceConstraint("tree avoid players", classPlayerIslands, 34.0f);
 		//---
 		Constraint treeVpond = new TerrainDistanceConstraint("trees avoid ponds", "land", false, 10.0f);
 		Constraint treeVhun = new TypeDistanceConstraint("trees avoid hunt", huntableType, 8.0f);
@@ -661,13 +661,13 @@ public partial class RMScript : RandomMap
 
 
 		//--- Huntables
-		int setHF = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 2) / cNumberNonSpectatorPlayers;	// Huntables per player
+		int huntNum = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 2) / cNumberNonSpectatorPlayers;	// Huntables per player
 		Constraint huntableVtree = new TypeDistanceConstraint("hunt avoid trees", "tree", 10.0f);
-		Constraint huntableVply = new ClassDistanceConstraint("hunt avoid players", islPla, 50.0f);
+		Constraint huntableVply = new ClassDistanceConstraint("hunt avoid players", classPlayerIslands, 50.0f);
 		Constraint huntableVhunt = new TypeDistanceConstraint("hunt avoid hunt", huntableType, 55.0f);
 		Constraint huntableVwater = new TerrainDistanceConstraint("hunt avoid water", "land", false, 8.0f);
-		Constraint desHTeam1 = new AreaDistanceConstraint("hunt 1 area", split2, 25.0f);
-		Constraint desHTeam2 = new AreaDistanceConstraint("hunt 2 area", split, 25.0f);
+		Constraint huntTeam1 = new AreaDistanceConstraint("hunt 1 area", split2, 25.0f);
+		Constraint huntTeam2 = new AreaDistanceConstraint("hunt 2 area", split, 25.0f);
 
 		List<Constraint> huntablesConstraintList_01 = new List<Constraint>
 		{
@@ -676,16 +676,13 @@ public partial class RMScript : RandomMap
 			huntableVply,
 			huntableVhunt,
 			huntableVwater,
-			desHTeam1
+			huntTeam1
 		};
 
-		int hult1 = 0;
-		// The loop counts on hult1, not huntIndex, and runs setHF plus one more per player;
-		// huntIndex only makes each name unique.
-		for (int huntIndex=0; hult1<setHF+cNumberNonSpectatorPlayers; huntIndex++)
+		// Each half gets huntNum herds plus one more per player.
+		for (int huntIndex=0; huntIndex<huntNum+cNumberNonSpectatorPlayers; huntIndex++)
 		{
 			createSkirmishHuntables(huntablesConstraintList_01, "Huntables 1"+huntIndex, 1, suggestedHuntableNum, suggestedHuntableNum+2, 0.5f, -1.0f, -1.0f);
-			hult1++;
 		}
 
 		List<Constraint> huntablesConstraintList_02 = new List<Constraint>
@@ -695,14 +692,12 @@ public partial class RMScript : RandomMap
 			huntableVply,
 			huntableVhunt,
 			huntableVwater,
-			desHTeam2
+			huntTeam2
 		};
 
-		int hult2 = 0;
-		for (int huntIndex2 = 0; hult2<setHF+cNumberNonSpectatorPlayers; huntIndex2++)
+		for (int huntIndex2 = 0; huntIndex2<huntNum+cNumberNonSpectatorPlayers; huntIndex2++)
 		{
 			createSkirmishHuntables(huntablesConstraintList_02, "Huntables 2"+huntIndex2, 1, suggestedHuntableNum, suggestedHuntableNum+2, 0.5f, -1.0f, -1.0f);
-			hult2++;
 		}
 
 		//-------------------------------------------------
@@ -710,11 +705,11 @@ public partial class RMScript : RandomMap
 		SetStatusText("", 0.8f);
 
 		//--- Predators
-		int setPf = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 3) / cNumberNonSpectatorPlayers;
-		int setPDf = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 4) / cNumberNonSpectatorPlayers;
+		int predatorNum = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 3) / cNumberNonSpectatorPlayers;
+		int dangerousNum = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 4) / cNumberNonSpectatorPlayers;
 
-		Constraint predatorVplay = new ClassDistanceConstraint("predators avoid players", islPla, cMinePlayerDist);
-		Constraint dangerVplay = new ClassDistanceConstraint("dangerous avoid players", islPla, cMinePlayerDist);
+		Constraint predatorVplay = new ClassDistanceConstraint("predators avoid players", classPlayerIslands, cMinePlayerDist);
+		Constraint dangerVplay = new ClassDistanceConstraint("dangerous avoid players", classPlayerIslands, cMinePlayerDist);
 
 		// AreaConstraint keeps each group inside one team's half, so both halves get the same
 		// number of predators.
@@ -732,11 +727,9 @@ public partial class RMScript : RandomMap
 			mPredatorVsForest
 		};
 
-		int pree1 = 0;
-		for (int predIndex = 0; pree1 < setPf + cNumberNonSpectatorPlayers; predIndex++) 
+		for (int predIndex = 0; predIndex < predatorNum + cNumberNonSpectatorPlayers; predIndex++) 
 		{
 			createPredators(predatorsConstraintList_01, "Predator 1 "+predIndex, 1, 1, suggestedPredatorNum, 0.0f, 0.5f, 0.5f, 0.5f);
-			pree1++;
 		}
 
 		List<Constraint> predatorsConstraintList_02 = new List<Constraint>
@@ -748,11 +741,9 @@ public partial class RMScript : RandomMap
 			mPredatorVsForest
 		};
 
-		int pree2 = 0;
-		for (int predIndex = 0; pree2 < setPf + cNumberNonSpectatorPlayers; predIndex++) 
+		for (int predIndex = 0; predIndex < predatorNum + cNumberNonSpectatorPlayers; predIndex++) 
 		{
 			createPredators(predatorsConstraintList_02, "Predator 2 "+predIndex, 1, 1, suggestedPredatorNum, 0.0f, 0.5f, 0.5f, 0.5f);
-			pree2++;
 		}
 
 		List<Constraint> dangerousConstraintList_01 = new List<Constraint>
@@ -764,11 +755,9 @@ public partial class RMScript : RandomMap
 			mDangerousVsForest
 		};
 
-		int danny1 = 0;
-		for (int danIndex = 0; danny1<setPDf+cNumberNonSpectatorPlayers; danIndex++)
+		for (int danIndex = 0; danIndex<dangerousNum+cNumberNonSpectatorPlayers; danIndex++)
 		{
 			createDangerousOrHerdables(dangerousConstraintList_01, "Dangerous 1 "+danIndex, 1, 0.0f, 0.5f, 0.5f, 0.5f);
-			danny1++;
 		}
 
 		List<Constraint> dangerousConstraintList_02 = new List<Constraint>
@@ -780,11 +769,9 @@ public partial class RMScript : RandomMap
 			mDangerousVsForest
 		};
 
-		int danny2 = 0;
-		for (int danIndex = 0; danny2<setPDf+cNumberNonSpectatorPlayers; danIndex++)
+		for (int danIndex = 0; danIndex<dangerousNum+cNumberNonSpectatorPlayers; danIndex++)
 			{
 			createDangerousOrHerdables(dangerousConstraintList_02, "Dangerous 2 "+danIndex, 1, 0.0f, 0.5f, 0.5f, 0.5f);
-			danny2++;
 		}
 
 		//-------------------------------------------------
@@ -813,7 +800,7 @@ public partial class RMScript : RandomMap
 		
 		// The shore distance for mines reuses the fish spacing distance.
 		Constraint mineFromRiverConstraint = new TerrainDistanceConstraint("mines avoid river", "land", false, cFishVsFishDist);
-		Constraint classRiver = new ClassDistanceConstraint("mines avoid players", islPla, 40.0f);
+		Constraint mineVplayer = new ClassDistanceConstraint("mines avoid players", classPlayerIslands, 40.0f);
 
 		//-------------------------------------------------------------------------------------------------
 		//-------------------------------------------------------------------------------------------------
@@ -830,7 +817,7 @@ public partial class RMScript : RandomMap
 			farG.AddConstraint(mineVtree);
 			farG.AddConstraint(mineFarGT1);
 			farG.AddConstraint(mineFromRiverConstraint);
-			farG.AddConstraint(classRiver);
+			farG.AddConstraint(mineVplayer);
 			farG.AddConstraint(g_VS_g);
 			farG.AddConstraint(g_VS_s);
 			// One extra mine per player on each half, added to the share from the table.
@@ -845,7 +832,7 @@ public partial class RMScript : RandomMap
 			farG2.AddConstraint(mineVtree);
 			farG2.AddConstraint(mineFarGT2);
 			farG2.AddConstraint(mineFromRiverConstraint);
-			farG2.AddConstraint(classRiver);
+			farG2.AddConstraint(mineVplayer);
 			farG2.AddConstraint(g_VS_g);
 			farG2.AddConstraint(g_VS_s);
 			farG2.PlaceAtLoc(0, 0.5f, 0.5f, mineNumG+cNumberNonSpectatorPlayers);
@@ -861,7 +848,7 @@ public partial class RMScript : RandomMap
 			farS.AddConstraint(mineVtree);
 			farS.AddConstraint(mineFarGT1);
 			farS.AddConstraint(mineFromRiverConstraint);
-			farS.AddConstraint(classRiver);
+			farS.AddConstraint(mineVplayer);
 			farS.AddConstraint(s_VS_s);
 			farS.AddConstraint(s_VS_g);
 			farS.PlaceAtLoc(0, 0.5f, 0.5f, mineNumSec+cNumberNonSpectatorPlayers);
@@ -875,7 +862,7 @@ public partial class RMScript : RandomMap
 			farS2.AddConstraint(mineVtree);
 			farS2.AddConstraint(mineFarGT2);
 			farS2.AddConstraint(mineFromRiverConstraint);
-			farS2.AddConstraint(classRiver);
+			farS2.AddConstraint(mineVplayer);
 			farS2.AddConstraint(s_VS_s);
 			farS2.AddConstraint(s_VS_g);
 			farS2.PlaceAtLoc(0, 0.5f, 0.5f, mineNumSec+cNumberNonSpectatorPlayers);
