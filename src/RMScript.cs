@@ -471,7 +471,7 @@ public partial class RMScript : RandomMap
 		Constraint startingResAvoidStartingGold = new TypeDistanceConstraint("starting res avoid starting gold", "gold", cStartingResourcesGoldVsStone);
 		Constraint startingResAvoidStartingStone = new TypeDistanceConstraint("starting res avoid starting stone", "stone", cStartingResourcesGoldVsStone);
 
-		//--- print mines II
+		//--- Starting mines and berries
 		for(i=1; i <= cNumberNonSpectatorPlayers; i++)
 		{
 			ObjectDef gold = new ObjectDef("player gold "+i);
@@ -511,30 +511,29 @@ public partial class RMScript : RandomMap
 			berry.PlaceInArea(0, FindArea("player res circle "+i), startingBerryNum);
 		}
 
-		//--- Player forests 2 p1
+		//--- Player forests
 
 		float playerForestXloc = 0.0f;
 		float playerForestZloc = 0.0f;
 		int fpFail = 0;
 		
-		Constraint classTest1 = new ClassDistanceConstraint("temp areas avoid temp areas", classForest, cAvoidHillDist);
+		Constraint testVforest = new ClassDistanceConstraint("temp areas avoid temp areas", classForest, cAvoidHillDist);
 		Constraint noWater = new TerrainDistanceConstraint("temp areas avoid water", "land", false, 8.0f);
 		Constraint noRes = new TypeDistanceConstraint("temp areas avoid res", "all", 13.0f);
-		Constraint playerTestArea = new AreaDistanceConstraint("temp areas avoid center circle", startingResAvoidMiddleCircle, 2.0f);
+		Constraint testVcenter = new AreaDistanceConstraint("temp areas avoid center circle", startingResAvoidMiddleCircle, 2.0f);
 		Constraint forestVwater = new TerrainDistanceConstraint("player forest avoid water", "land", false, 6.0f);
 		Constraint forestVallRes = new TypeDistanceConstraint("player forest avoid res", "all", 12.0f);		
 
 		for (int j=1; j<=2; j++)
 		{
-			// The loop bumps k and l together, so k <= l always holds and the loop ends only when
-			// k is advanced a second time inside the body, either after a built forest or after
-			// 2500 failed tries; each player slot therefore takes at most two passes.
+			// The header bumps k and l together, so only the extra step of k inside the body,
+			// after a built forest or after 2500 failed tries, brings k closer to l; the loop
+			// ends after one such step per player.
 			for (int k=1, l = cNumberNonSpectatorPlayers; k <= l;k++, l++)
 			{
 
-			// Because l grows in step with k, m stays fixed at the starting player count minus
-			// one, so n works out to 1 on every pass; with four players, m is 3 and n is 4 - 3 =
-			// 1.
+			// m is the number of such steps still to come, so n counts the ponds up from 1 to
+			// the player count, one pond per forest or skipped slot.
 			int m = l-k; //Reverses the sort order
 			int n = cNumberNonSpectatorPlayers-m;
 
@@ -549,11 +548,11 @@ public partial class RMScript : RandomMap
 			playerTest.SetSize(AreaTilesToFraction(10), AreaTilesToFraction(10));
 			playerTest.SetCoherence(1.0f);
 			playerTest.SetLocation(playerForestXloc, playerForestZloc);
-			playerTest.AddConstraint(classTest1);
+			playerTest.AddConstraint(testVforest);
 			playerTest.AddConstraint(noWater);
 			playerTest.AddConstraint(noRes);
 			playerTest.AddConstraint(nearPond);
-			playerTest.AddConstraint(playerTestArea);
+			playerTest.AddConstraint(testVcenter);
 			playerTest.AddConstraint(vsEdgeBox);
 
 			// The small test area only checks that a spot is free; the large forest is built on
@@ -573,23 +572,22 @@ public partial class RMScript : RandomMap
 			else
 			{
 				Info("Building area "+k+" "+l);
-				Area areaHalfway = new Area("player forest "+j+"_"+k);
-				areaHalfway.SetSize(AreaTilesToFraction(220), AreaTilesToFraction(220));
-				areaHalfway.SetLocation(playerForestXloc, playerForestZloc);
-				areaHalfway.SetForestType(forestType);
-				areaHalfway.SetForestDensity(1.0f);
-				areaHalfway.SetForestClumpiness(0.0f);
-				areaHalfway.SetForestUnderbrush(0.0f);
-				areaHalfway.SetCoherence(0.8f);
-				areaHalfway.AddConstraint(forestVwater); 
-				areaHalfway.AddConstraint(forestVallRes);
-				areaHalfway.AddConstraint(startingResAvoidCenter);
-				areaHalfway.AddToClass(classTrees);
-				areaHalfway.AddToClass(classForest);
-				areaHalfway.Build();
+				Area playerForest = new Area("player forest "+j+"_"+k);
+				playerForest.SetSize(AreaTilesToFraction(220), AreaTilesToFraction(220));
+				playerForest.SetLocation(playerForestXloc, playerForestZloc);
+				playerForest.SetForestType(forestType);
+				playerForest.SetForestDensity(1.0f);
+				playerForest.SetForestClumpiness(0.0f);
+				playerForest.SetForestUnderbrush(0.0f);
+				playerForest.SetCoherence(0.8f);
+				playerForest.AddConstraint(forestVwater); 
+				playerForest.AddConstraint(forestVallRes);
+				playerForest.AddConstraint(startingResAvoidCenter);
+				playerForest.AddToClass(classTrees);
+				playerForest.AddToClass(classForest);
+				playerForest.Build();
 
-				// Stepping k here as well as in the loop header moves on by two slots after each
-				// forest.
+				// Stepping k here as well as in the loop header moves on to the next pond.
 				k=k+1;
 				fpFail = 0;	
 			}
@@ -779,7 +777,7 @@ public partial class RMScript : RandomMap
 		SetStatusText("", 0.85f);
 
 		//-----------------
-		//Mines I
+		//Far mines
 		//-----------------
 		int mineNumG = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 5) / cNumberNonSpectatorPlayers;
 		int mineNumSec = GetResourcePerPlayerFromTable(mapResourcesTable, settingMapResources, 7) / cNumberNonSpectatorPlayers;
