@@ -25,8 +25,8 @@ public partial class RMScript : RandomMap
 		createMapConstraints(5.0f, cAvoidHillDist, 10.0f, 100.0f, 70.0f, 50.0f, 10.0f, 30.0f, 30.0f, 50.0f, 24.0f, 10.0f, 60.0f, cAvoidHillDist, 75.0f, 25.0f, 10.0f, cPredatorVsPredatorDist, 5.0f, 2.0f, 75.0f, settingMapSize);
 
 		Constraint goldVstone = new TypeDistanceConstraint("gold v stone", "MineGold", 6.0f);
-		Constraint avoidFish = new TerrainDistanceConstraint("fish Avoid Shore", "Land", true, 6.0f);
-		Constraint classVsIslPl = new ClassDistanceConstraint("deer avoid player", mClassPlayer, 30.0f);
+		Constraint fishVshore = new TerrainDistanceConstraint("fish Avoid Shore", "Land", true, 6.0f);
+		Constraint deerVplayer = new ClassDistanceConstraint("deer avoid player", mClassPlayer, 30.0f);
 		Constraint deerVplDeer = new TypeDistanceConstraint("near player deer v deer", huntableType, 30.0f);
 
 		float ldEdgeDist = RandomMap.XMetersToFraction(10.0f);
@@ -120,13 +120,13 @@ public partial class RMScript : RandomMap
 			mMediumPlayerConstraint
 		};
 
-		List<Constraint> goodlyConstraintList_04 = new List<Constraint>();
-		goodlyConstraintList_04.Add(mAvoidAll);
-		goodlyConstraintList_04.Add(mAvoidWater);
-		goodlyConstraintList_04.Add(mBerryVsBerry);
-		goodlyConstraintList_04.Add(mBerryVsForest);
-		goodlyConstraintList_04.Add(mFarPlayerConstraint);
-		goodlyConstraintList_04.Add(mShortAvoidCliff);
+		List<Constraint> berryConstraintList_04 = new List<Constraint>();
+		berryConstraintList_04.Add(mAvoidAll);
+		berryConstraintList_04.Add(mAvoidWater);
+		berryConstraintList_04.Add(mBerryVsBerry);
+		berryConstraintList_04.Add(mBerryVsForest);
+		berryConstraintList_04.Add(mFarPlayerConstraint);
+		berryConstraintList_04.Add(mShortAvoidCliff);
 
 		List<Constraint> cliffConstraintList = new List<Constraint>();
 		cliffConstraintList.Add(mAvoidAll);
@@ -136,7 +136,7 @@ public partial class RMScript : RandomMap
 		List<Constraint> avoidAllButHuntablesList = new List<Constraint>();
 		avoidAllButHuntablesList.Add(mAvoidAll);
 		avoidAllButHuntablesList.Add(deerVplDeer);
-		avoidAllButHuntablesList.Add(classVsIslPl);
+		avoidAllButHuntablesList.Add(deerVplayer);
 		avoidAllButHuntablesList.Add(mAvoidWater);
 		avoidAllButHuntablesList.Add(mDeerVsTree);
 		avoidAllButHuntablesList.Add(vsEdgeBox);
@@ -145,7 +145,7 @@ public partial class RMScript : RandomMap
 		{
 			mFishVsFish,
 			mFishAvoidEdgeOfMap,
-			avoidFish
+			fishVshore
 		};
 
 
